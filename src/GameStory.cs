@@ -32,7 +32,7 @@ public class GameStory : MonoBehaviour {
 	void Update () {
 		// This runs every frame, so the label stays blank while no game is running, even right
 		// after NextStory sets text.
-		if( GameController.instance.GameState == GameState.None ) {
+		if( GameController.instance.GameState == GameController.State.None ) {
 				gameObject.GetComponent<UILabel>().text = string.Empty ; // Just clear it
 		}
 	}
