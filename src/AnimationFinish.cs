@@ -8,6 +8,8 @@ public class AnimationFinish : MonoBehaviour {
         // The object is destroyed on the first frame its animation is not playing.
         if(!animation.isPlaying)
         {
+            // The arrow effect is over, so the next cut may show one again.
+            GameController.instance.isPreviousParticleRunning = false;
             Destroy(gameObject);
         }
 	}

@@ -48,7 +48,7 @@ public class FillMeter : MonoBehaviour {
 		ramManaPower[2].Stop();
 	}
 	public void WrongCut(){
-		// Damages only once until useOnce is set true again from outside.
+		// Damages only once until MoveObject sets useOnce again for the next Ram arrow that is cut.
 		if(useOnce){
 			UIManager.instance.DamangeRamHealth(20);
 			useOnce = false;

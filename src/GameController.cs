@@ -68,12 +68,8 @@ public class GameController : MonoBehaviour {
         speed = new WeaponSpeed();
         UIHandler();
         UIBackgroundScale();
-        // This is written on every launch, so isFullVersionGame returns true for any call made
-        // after Start.
-        PlayerPrefs.SetString(ConstDATA.isFullVersionVar, "yes");
         
-        // Both branches of ChangeToNewGame set showTips to true, so entering PLAY goes straight to
-        // firing weapons rather than to the tips screen.
+        // On the first run showTips stays false, so the first game starts with the tips screens.
         ChangeToNewGame();
         
     }
@@ -116,11 +112,11 @@ public class GameController : MonoBehaviour {
     }
 
     /// <summary>
-    /// The first-launch flag is written only once, but showTips ends up true either way.
+    /// The first-launch flag is written only once; only later runs skip the tips.
     /// </summary>
     void ChangeToNewGame() {
         if (PlayerPrefs.GetString(ConstDATA.isFirstTimeGame) != "yes") {
-            showTips = true;
+            showTips = false;
             PlayerPrefs.SetString(ConstDATA.isFirstTimeGame, "yes");
         } else {
             showTips = true;
@@ -340,7 +336,7 @@ public class GameController : MonoBehaviour {
                 UIManager.instance.GameWonActive(true);
                 ChangeAppearance();
                 if (isFullVersionGame()) {
-                    UIManager.instance.reportAchievement("ACHIEVEMENT_ID_GAME_WON",10f);
+                    UIManager.ReportAchievement("ACHIEVEMENT_ID_GAME_WON",10f);
                 }
                 break;
             case State.TIPS:
@@ -521,7 +517,7 @@ public class GameController : MonoBehaviour {
             case "RavanArrow_1":
             case "RavanArrow_1(Clone)":
                 // After one of these arrow effects has spawned, no other arrow effect spawns until
-                // isPreviousParticleRunning is cleared elsewhere.
+                // it ends: AnimationFinish clears isPreviousParticleRunning.
                 if (!isPreviousParticleRunning) {
                     Instantiate(particle, place, Quaternion.identity);
                     isPreviousParticleRunning = true;
@@ -811,7 +807,7 @@ public class GameController : MonoBehaviour {
 
     /// <summary>
     /// A negative ramSpeed makes the head move the other way. isThisFinish stops all further
-    /// Weapons and OppWeapons calls.
+    /// Weapons and OppWeapons calls until MoveObject clears it, when the head is cut or gets through.
     /// </summary>
     public void LastHeadOfRavan() {
             GameObject lastHead = ObjectPool.instance.GetObjectForType("RavanHead_Destroyed", false);
@@ -874,13 +870,13 @@ public class GameController : MonoBehaviour {
 #endregion
 
     /// <summary>
-    /// The steps go 1, 2, ..., 11. When step 11 runs, counter is reset to 1 and then incremented,
-    /// so later passes run steps 2 to 11. Nothing advances while the game is paused.
+    /// The steps go 1, 2, ..., 12. When step 12 runs, counter is reset to 1 and then incremented,
+    /// so later passes run steps 2 to 12. Nothing advances while the game is paused.
     /// </summary>
     void Fire() {
         if (GameState == State.PLAY) {
             SponingMachine(counter, UIManager.instance._gameLevel);
-            if (counter == 11) {
+            if (counter == 12) {
                 counter = 1;
             }
             counter++;

@@ -257,6 +257,7 @@ public class UIManager : MonoBehaviour {
 				{
 					Debug.Log("restore Sucessful");
 					PlayerPrefs.SetString(ConstDATA.isFullVersionVar,"yes");
+					PlayerPrefs.SetString(ConstDATA.isAddRemoved,"yes");
 				}			
 			}
 		}
@@ -271,6 +272,10 @@ public class UIManager : MonoBehaviour {
 
 		//full version purchase
 		PlayerPrefs.SetString(ConstDATA.isFullVersionVar,"yes");	
+		if(purchase.productId=="as_remove_ads")
+		{
+			PlayerPrefs.SetString(ConstDATA.isAddRemoved,"yes");
+		}
 	}
 	void consumePurchaseSucceededEvent( GooglePurchase purchase )
 	{
