@@ -1,5 +1,6 @@
 // The stand-in for the Unity player: builds the game's scene, runs its first frame and then takes
-// typed commands, one a line, from standard input; the game's log prints as it comes.
+// typed commands, one a line, from standard input; the game's log prints as it comes. A click, a
+// message or a pause is handled within a frame, which runs to its end.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -29,11 +30,11 @@ public static class Commands {
         try {
             switch (w[0]) {
                 case "wait": Engine.Run(F(1)); break;
-                case "click": Click(w[1]); break;
+                case "click": Click(w[1]); Engine.Frame(); break;
                 case "tap": Swipe(F(1), F(2), F(1), F(2), 0); break;
                 case "swipe": Swipe(F(1), F(2), F(3), F(4), w.Length > 5 ? F(5) : 0.25f); break;
-                case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
-                case "pause": Engine.Broadcast("OnApplicationPause", On(w[1])); break;
+                case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); Engine.Frame(); break;
+                case "pause": Engine.Broadcast("OnApplicationPause", On(w[1])); Engine.Frame(); break;
                 case "key" when w[1] == "escape": Engine.PressKey(KeyCode.Escape); Engine.Frame(); break;
                 case "network":
                     Application.internetReachability = On(w[1]) ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
