@@ -65,11 +65,10 @@ public static class Physics {
 /// Every clip lasts `length` seconds; the default clip plays whenever the component is enabled.
 public class Animation : Behaviour {
     public float length = 1f;
-    public string clip;
     double end = double.MinValue;
     void OnEnable() => Play();
     public void Play() => end = Engine.now + length;
-    public void Play(string animation) { clip = animation; Play(); }
+    public void Play(string animation) => Play();
     public bool isPlaying => Engine.now < end;
 }
 
@@ -102,7 +101,6 @@ public class Material {
     public void SetTextureOffset(string name, Vector2 offset) => offsets[name] = offset;
     public void SetTextureScale(string name, Vector2 scale) => scales[name] = scale;
     public Vector2 GetTextureOffset(string name) => offsets.GetValueOrDefault(name);
-    public Vector2 GetTextureScale(string name) => scales.GetValueOrDefault(name);
 }
 
 public class Renderer : Component {

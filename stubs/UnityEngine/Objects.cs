@@ -56,7 +56,6 @@ public class Component : Object {
     public Animation animation => GetComponent<Animation>();
     public Camera camera => GetComponent<Camera>();
     public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-    public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 
     internal Component CopyTo(GameObject owner) {
         var c = (Component)MemberwiseClone();
