@@ -8,13 +8,14 @@ using UnityEngine;
 
 public static class Program {
     public static void Main(string[] args) {
-        Launch(args.Length > 0 ? args[0] : "PlayerPrefs.txt");
+        Launch(args.Length > 0 ? args[0] : "PlayerPrefs.txt", args.Length > 1 && args[1] == "online");
         for (string line; !Engine.quit && (line = Console.ReadLine()) != null;) Commands.Run(line);
     }
 
-    /// The scene, with PlayerPrefs in the given file, on its first frame.
-    public static void Launch(string prefsPath) {
+    /// The scene, with PlayerPrefs in the given file, on its first frame; the device starts online if asked.
+    public static void Launch(string prefsPath, bool online = false) {
         Scene.Build(prefsPath);
+        if (online) Commands.Network(true);
         Engine.Frame();
     }
 }
@@ -36,9 +37,7 @@ public static class Commands {
                 case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); Engine.Frame(); break;
                 case "pause": Engine.Broadcast("OnApplicationPause", On(w[1])); Engine.Frame(); break;
                 case "key" when w[1] == "escape": Engine.PressKey(KeyCode.Escape); Engine.Frame(); break;
-                case "network":
-                    Application.internetReachability = On(w[1]) ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
-                    break;
+                case "network": Network(On(w[1])); break;
                 case "show": Show(); break;
                 default: Console.WriteLine(usage); break;
             }
@@ -46,6 +45,10 @@ public static class Commands {
             Console.WriteLine(usage);
         }
     }
+
+    /// The device's network.
+    public static void Network(bool on) =>
+        Application.internetReachability = on ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 
     static bool On(string word) => word == "on" ? true : word == "off" ? false : throw new ArgumentException(word);
 

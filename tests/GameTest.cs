@@ -32,7 +32,7 @@ public abstract class GameTest : IDisposable {
         foreach (var command in commands.Split(';')) Commands.Run(command);
     }
 
-    protected void Relaunch() => Program.Launch(prefs);
+    protected void Relaunch(bool online = false) => Program.Launch(prefs, online);
 
     protected static bool On(Component c) => c.gameObject.activeInHierarchy;
     protected static bool On(GameObject g) => g.activeInHierarchy;

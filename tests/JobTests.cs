@@ -279,6 +279,16 @@ public class JobTests : GameTest {
     }
 
     [Fact]
+    public void LaunchedOnlineTheGameSignsInAndReportsScoresThroughPlayGames() {
+        Relaunch(online: true);
+        Assert.Contains("Play Games: activated", Log);
+        ToMenu();
+        Do("click achievment;click play_btn;send UI ChallengeForHeadCut false;wait 3.1");
+        Assert.Contains("Play Games: sign-in succeeded", Log);
+        Assert.Contains("Play Games: score 0 reported to CgkI5Nea9bINEAIQAg", Log);
+    }
+
+    [Fact]
     public void FacebookAndTwitterOpenTheirPagesAndOnlyAPaidGameEarnsTheAchievement() {
         Do("network on;click facebook_btn;click twitter_btn");
         Assert.Contains("OpenURL: https://social.example/pages/game-page", Log);
