@@ -88,7 +88,8 @@ public static class Commands {
         Console.WriteLine("on screen: " + string.Join(", ", Engine.objects.Where(g => g.activeInHierarchy).Select(Describe)));
     }
 
-    static int Angle(GameObject bar) => (int)Math.Round(bar.transform.rotation.eulerAngles.z) % 360;
+    /// A bar's turn, in whole degrees: how far it is filled.
+    public static int Angle(GameObject bar) => (int)Math.Round(bar.transform.rotation.eulerAngles.z) % 360;
 
     /// The name, with the label's text, or where a weapon is on the screen.
     static string Describe(GameObject g) {

@@ -37,15 +37,18 @@ public abstract class GameTest : IDisposable {
     protected static bool On(Component c) => c.gameObject.activeInHierarchy;
     protected static bool On(GameObject g) => g.activeInHierarchy;
     protected static GameObject[] Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag);
-    protected static int Angle(GameObject bar) => (int)Math.Round(bar.transform.rotation.eulerAngles.z) % 360;
+    protected static int Angle(GameObject bar) => Commands.Angle(bar);
 
     /// From the splash to the main menu.
     protected void ToMenu() => Do("tap 640 360;wait 2");
 
-    /// A game from level 1, past the first run's three tips; in test mode weapons do no harm.
+    /// From the menu into a game, past the first run's three tips.
+    protected const string play = "click play_btn;tap 1 1;tap 1 1;tap 1 1";
+
+    /// A game from level 1; in test mode weapons do no harm.
     protected void StartPlaying(bool testMode = false) {
         ToMenu();
-        Do("click play_btn;tap 1 1;tap 1 1;tap 1 1");
+        Do(play);
         if (testMode) Do("send UI PlayOnTestMode");
     }
 

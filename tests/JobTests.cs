@@ -259,7 +259,7 @@ public class JobTests : GameTest {
         Do("click crossBtn");
         Assert.True(On(ui.play_btn) && !On(ui.removeAdd));
         int ads = Log.Split("interstitial shown").Length;
-        Do("click play_btn;tap 1 1;tap 1 1;tap 1 1;click ingame_pausebtn;click Home");
+        Do(play + ";click ingame_pausebtn;click Home");
         Assert.Equal(ads, Log.Split("interstitial shown").Length);
     }
 
@@ -361,7 +361,7 @@ public class JobTests : GameTest {
         Assert.Equal(1, check.color.a);
         Do("click credits;wait 1");
         Assert.True(GameObject.Find("creditsScroll").GetComponent<UITexture>().material.GetTextureOffset("_MainTex").y < -0.4f);
-        Do("click creditsBackButton;click play_btn;tap 1 1;tap 1 1;tap 1 1;wait 6.2");
+        Do("click creditsBackButton;" + play + ";wait 6.2");
         var damage = ui.newDamagePlane.GetComponent<UITexture>();
         Assert.True(On(damage) && damage.color.a < 1);
         Do("wait 2.1");
