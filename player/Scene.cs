@@ -16,10 +16,6 @@ public static class Scene {
 
     public static void Build(string prefsPath) {
         Engine.Reset(prefsPath);
-        // Static events outlive a scene, as in Unity; a new scene starts without the old listeners.
-        foreach (var t in new[] { typeof(UIManager), typeof(GoogleIABManager) })
-            foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-                f.SetValue(null, null);
 
         var cam = Add<Camera>("Main Camera", new Vector3(0, 50, 19.5f));
         cam.tag = "MainCamera";

@@ -58,7 +58,7 @@ public class ArrowCutter : MonoBehaviour {
 						objectCount++;
 					}	
 					// Segments longer than 3 units are stretched along x to their length, and
-					// segments longer than 4 units request a swipe sound.
+					// the newest segment requests a swipe sound when it is longer than 4 units.
 					for(int i=0 ; i<allObject.Count-1; i++)
 					{
 						float dist = Vector3.Distance(allObject[i].transform.position,allObject[i+1].transform.position);
@@ -68,7 +68,7 @@ public class ArrowCutter : MonoBehaviour {
 						{
 							allObject[i].transform.localScale = new Vector3(dist,1,1);
 						}
-						if(dist>4)
+						if(dist2>4)
 						{
 							AudioManager.instance.PlaySwipeSound();
 						}

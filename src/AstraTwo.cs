@@ -29,8 +29,9 @@ public class AstraTwo : MonoBehaviour {
 		}
 		areaCollider.SetActive(true);
 		audio.SetActive(true);
-		// Everything switches off TimeOnScreen seconds after this call, and each call schedules
-		// its own shutdown.
+		// Everything switches off TimeOnScreen seconds after the latest call: each call replaces
+		// the shutdown that an earlier one scheduled.
+		CancelInvoke("DeactiveAstra");
 		Invoke("DeactiveAstra",TimeOnScreen);
 	}
 }

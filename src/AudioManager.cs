@@ -26,6 +26,10 @@ public class AudioManager : MonoBehaviour {
 		UIManager.OnLevelChange +=LevelChanged;
 		instance = this;
 	}
+
+	void OnDestroy () {
+		UIManager.OnLevelChange -=LevelChanged;
+	}
 	
 	public void PlaySound()
 	{

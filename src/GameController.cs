@@ -792,10 +792,8 @@ public class GameController : MonoBehaviour {
             }
             Invoke("IntroDuctoryModeOver", 2f);
             isIntroductoryUse = true;
-        } else {
+        } else if (!isIntroductoryUse) {
             IntroDuctoryModeOver();
-            // The flag is set again after IntroDuctoryModeOver has cleared it.
-            isIntroductoryUse = true;
         }
         
     }

@@ -230,6 +230,13 @@ public class UIManager : MonoBehaviour {
 		string[] skus = { "full_version","as_remove_ads" };
 		GoogleIAB.queryInventory( skus);
     }
+	void OnDestroy()
+	{
+		GoogleIABManager.billingSupportedEvent -= billingSupportedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.consumePurchaseSucceededEvent -= consumePurchaseSucceededEvent;
+	}
 	void billingSupportedEvent()
 	{
 		Debug.Log( "billingSupportedEvent" );
@@ -682,7 +689,6 @@ public class UIManager : MonoBehaviour {
         _score.text = "0";
         headDestroyParticle.Stop();
         CheckravanHeadAnim();
-        GameController.instance.setTimesGamePlayed();
         ResetGameUI();
         GameController.instance.FindAndDestroyArrowOnScreen();
         Debug.Log("Caling Replay Method");
@@ -729,7 +735,7 @@ public class UIManager : MonoBehaviour {
 		TweenRotation.Begin (ravanHeadProgressBar, 0.5f, Quaternion.Euler (0f, 0f, ravanHeadProgressBar.transform.rotation.eulerAngles.z + ravanHeadDamageRate));		
 		HeadHealthCalculation ((int)ravanHeadProgressBar.transform.rotation.eulerAngles.z);	
 
-       if(ravanHeadProgressBar.transform.rotation.z >= 270 && _gameLevel == 10)
+       if(ravanHeadProgressBar.transform.rotation.eulerAngles.z >= 270 && _gameLevel == 10)
 		{
 		    GameController.instance.GameWonState();
 		}
@@ -907,12 +913,13 @@ public class UIManager : MonoBehaviour {
     public void setActiveFinalScoreScreen(bool say)
     {
         GameOverScreen.SetActive(say);
-        if (isConnected()&& GameController.instance.GameState!=GameController.State.STATS && say)
+        if (GameController.instance.GameState!=GameController.State.STATS && say)
         {
 			GameOverStats();
 			long comboMoves;
 			long.TryParse (getComboMoves(), out comboMoves);
-			PostScore (long.Parse (_score.text), comboMoves);
+			if (isConnected())
+				PostScore (long.Parse (_score.text), comboMoves);
 		}
     }
 

@@ -91,7 +91,6 @@ public class JobTests : GameTest {
 
     [Fact]
     public void WeaponsThatGetThroughHurtTheHeroUntilGameOverAndTheFinalScreenKeepsTheScore() {
-        Do("network on");
         StartPlaying();
         Do("wait 1.5");
         Cut(Tagged("opp").First());
@@ -123,6 +122,7 @@ public class JobTests : GameTest {
         Assert.Equal((State.PLAY, 2, "X 2", "Patience Proven"), (game.GameState, ui._gameLevel, ui.multiplier.text, ui.headlostText.text));
         Assert.False(game.isThisFinish || On(ui.allHeads[0]));
         Assert.Contains(Enumerable.Range(0, 8), _ => { Do("wait 0.5"); return Tagged("opp").Any(w => w.name == "RavanArrow_2"); });
+        Assert.True(ui.isNewLevel);
     }
 
     [Fact]
@@ -174,7 +174,7 @@ public class JobTests : GameTest {
     public void ReplayAndHomeWorkFromTheFinalScreenAndThePauseMenu() {
         StartPlaying();
         Do("wait 2;send UI setScore;send UI ChallengeForHeadCut false;wait 3.1;click replay_btn");
-        Assert.Equal((State.PLAY, 1, "0"), (game.GameState, ui._gameLevel, ui._score.text));
+        Assert.Equal((State.PLAY, 1, "0", 2), (game.GameState, ui._gameLevel, ui._score.text, PlayerPrefs.GetInt("times")));
         Assert.False(On(ui.GameOverScreen));
         Do("wait 4;send UI setScore;click ingame_pausebtn");
         var weapons = Tagged("opp");

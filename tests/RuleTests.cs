@@ -58,6 +58,7 @@ public class RuleTests : GameTest {
 
     [Fact]
     public void MusicIsOnUntilTurnedOffAndTheBattleTrackChangesAtLevelsThreeSixAndNine() {
+        Relaunch();
         var battle = Scene.audio.sourceObj[1].GetComponent<AudioSource>();
         StartPlaying(testMode: true);
         Assert.True(battle.isPlaying);

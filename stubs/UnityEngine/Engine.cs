@@ -30,8 +30,10 @@ public static class Engine {
     internal class Invocation { public MonoBehaviour target; public string method; public double at, rate; }
     internal class Routine { public MonoBehaviour owner; public IEnumerator body; public object wait; public double since; public int frame; }
 
-    /// An empty scene at time 0, with PlayerPrefs kept in the given file.
+    /// An empty scene at time 0, with PlayerPrefs kept in the given file. As a scene load does, it
+    /// destroys the objects of the scene before.
     public static void Reset(string prefsPath) {
+        foreach (var g in scene.ToList()) Kill(g);
         scene.Clear(); destroyQueue.Clear(); invokes.Clear(); coroutines.Clear(); touching.Clear();
         now = 0; frame = 0; quit = false;
         Input.touches = new Touch[0];
@@ -150,12 +152,14 @@ public static class Engine {
         if (o is GameObject g) {
             foreach (var child in g.transform.children.ToList()) Kill(child.gameObject);
             if (g.activeInHierarchy) foreach (var c in g.components.ToList()) if (c.isEnabled) Call(c, "OnDisable");
+            foreach (var c in g.components.ToList()) if (c.awoken) Call(c, "OnDestroy");
             g.transform.SetParent(null);
             foreach (var c in g.components) c.destroyed = true;
             g.destroyed = true;
             scene.Remove(g);
         } else if (o is Component c) {
             if (c.gameObject.activeInHierarchy && c.isEnabled) Call(c, "OnDisable");
+            if (c.awoken) Call(c, "OnDestroy");
             c.destroyed = true;
             c.gameObject.components.Remove(c);
         }

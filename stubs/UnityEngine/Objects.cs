@@ -95,6 +95,10 @@ public class MonoBehaviour : Behaviour {
     public void StopAllCoroutines() => Engine.coroutines.RemoveAll(r => r.owner == this);
 }
 
+public class MissingReferenceException : Exception {
+    public MissingReferenceException(string name) : base(name + " is destroyed and can no longer be used") { }
+}
+
 public sealed class GameObject : Object {
     internal readonly List<Component> components = new();
     internal bool active = true, inScene;
@@ -122,7 +126,9 @@ public sealed class GameObject : Object {
         if (inScene && was != activeInHierarchy) Engine.Activate(this, !was);
     }
 
-    public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+    /// A destroyed object throws, as in Unity.
+    public T GetComponent<T>() where T : Component =>
+        destroyed ? throw new MissingReferenceException(name) : components.OfType<T>().FirstOrDefault();
     public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
     public Component AddComponent(Type type) {
