@@ -34,7 +34,7 @@ public class AudioManager : MonoBehaviour {
 	public void PlaySound()
 	{
 		// A missing "music" preference reads as empty and counts as on, so music plays by default.
-		if(PlayerPrefs.GetString("music") =="on" ||PlayerPrefs.GetString("music") == string.Empty)
+		if(PlayerPrefs.GetString(ConstDATA.musicStatusVar) =="on" ||PlayerPrefs.GetString(ConstDATA.musicStatusVar) == string.Empty)
 		{
 			switch(GameSound)
 			{
@@ -89,7 +89,7 @@ public class AudioManager : MonoBehaviour {
 	{
 		sourceObj[1].GetComponent<AudioSource>().clip = InGameClip[index];
 		// Here only an explicit "off" blocks playback, which matches the default-on rule.
-		if(PlayerPrefs.GetString("music") != "off")
+		if(PlayerPrefs.GetString(ConstDATA.musicStatusVar) != "off")
 		{
 			sourceObj[1].GetComponent<AudioSource>().Play();
 		}
@@ -161,12 +161,12 @@ public class AudioManager : MonoBehaviour {
 		Debug.Log(isActive);
 		if(isActive)
 		{
-			PlayerPrefs.SetString("music","on");
+			PlayerPrefs.SetString(ConstDATA.musicStatusVar,"on");
 			PlaySound();
 		}
 		else
 		{
-			PlayerPrefs.SetString("music","off");
+			PlayerPrefs.SetString(ConstDATA.musicStatusVar,"off");
 			// Turning music off stops both tracks, and turning it on replays according to
 			// GameSound.
 			sourceObj[0].GetComponent<AudioSource>().Stop();
@@ -177,7 +177,7 @@ public class AudioManager : MonoBehaviour {
 	//Set Music On Off
 	public void setGUIState()
 	{
-		if(PlayerPrefs.GetString("music") =="on" || PlayerPrefs.GetString("music") == string.Empty)
+		if(PlayerPrefs.GetString(ConstDATA.musicStatusVar) =="on" || PlayerPrefs.GetString(ConstDATA.musicStatusVar) == string.Empty)
 		{
 			Music.startsChecked = true;
 		}

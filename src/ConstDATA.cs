@@ -30,7 +30,7 @@ public class ConstDATA : MonoBehaviour {
 	/// <summary>
 	/// These labels are const, unlike the static fields, which any code can reassign at runtime.
 	/// </summary>
-	public const string labelHighSclore = "High Score";
+	public const string labelHighScore = "High Score";
 	public const string labelNewHighScore = "New High Score";
 	public static string varIABKey = "YOUR_GOOGLE_PLAY_LICENSE_KEY";
 	/// <summary>
@@ -71,6 +71,6 @@ public class ConstDATA : MonoBehaviour {
 	public const string varMaceRace = "ACHIEVEMENT_ID_MACE_RACE";
 	public const string varCheckpointOneWithNoLoss = "ACHIEVEMENT_ID_CHECKPOINT_ONE_NO_LOSS";
 	public const string varCutFiveHeadWithoutCuttingRamWeapon = "ACHIEVEMENT_ID_FIVE_HEADS_NO_RAM_WEAPON";
-	public const string varCutRamWeaponFrist = "ACHIEVEMENT_ID_CUT_RAM_WEAPON_FIRST";
+	public const string varCutRamWeaponFirst = "ACHIEVEMENT_ID_CUT_RAM_WEAPON_FIRST";
 	public const string varFacebookTwitterLike = "ACHIEVEMENT_ID_FACEBOOK_TWITTER_LIKE";
 }

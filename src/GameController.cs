@@ -487,7 +487,7 @@ public class GameController : MonoBehaviour {
     void DestroyObject() {
         // Looks the arrow up by its exact name, so a pooled copy named with "(Clone)" is not found
         // here.
-        GameObject arrow = GameObject.Find("RavanArrow_1");
+        GameObject arrow = GameObject.Find(ConstDATA.RavanArrow1);
         if (arrow != null) {
             arrow.GetComponent<MoveObject>().DestroyTips();
         }

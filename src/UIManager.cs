@@ -686,7 +686,7 @@ public class UIManager : MonoBehaviour {
         }
         InGamePlayButtonActive(false);
         setActiveFinalScoreScreen(false);
-        _score.text = "0";
+        _score.text = ConstDATA.defaultScore;
         headDestroyParticle.Stop();
         CheckravanHeadAnim();
         ResetGameUI();
@@ -933,12 +933,12 @@ public class UIManager : MonoBehaviour {
 		}
 		labelScore.text = _score.text;
 		if (GameController.instance.getHighScore () > int.Parse (_score.text)) {		
-			LabelNewHighScore.text = "High Score";
+			LabelNewHighScore.text = ConstDATA.labelHighScore;
 			labelHighScore.text = GameController.instance.getHighScore ().ToString ();
 		}
         else {
 			GameController.instance.setHighScore (int.Parse (_score.text));
-			LabelNewHighScore.text = "New High Score";
+			LabelNewHighScore.text = ConstDATA.labelNewHighScore;
 			labelHighScore.text = _score.text;
 		}
         
