@@ -74,7 +74,7 @@ public class GameController : MonoBehaviour {
         
     }
 
-    void getInterstial() {
+    void getInterstitial() {
         AdMobInvoke.instance.GetFullInterstitialAd();
     }
 
@@ -86,8 +86,8 @@ public class GameController : MonoBehaviour {
     /// Both branches do the same thing. A game in PLAY becomes PAUSE whether the app is going to
     /// the background or coming back, so the player has to resume by hand.
     /// </summary>
-    void OnApplicationPause(bool p) {
-        if (p) {
+    void OnApplicationPause(bool paused) {
+        if (paused) {
             if (GameState == State.PLAY) {
                 GameState = State.PAUSE;
                 UIManager.instance.InGamePauseButtonActive(false);
@@ -162,7 +162,7 @@ public class GameController : MonoBehaviour {
             case 1:
                 // The coroutine spaces the weapons in time, while BunchOfWeapons launches all of
                 // its weapons in the same frame.
-                StartCoroutine(Sequence_1Half(headNumber, 0.3f));
+                StartCoroutine(TimedWeapons(headNumber, 0.3f));
                 break;
             case 2:
             case 3:
@@ -188,7 +188,7 @@ public class GameController : MonoBehaviour {
             case 7:
                 // Steps 6 and 7 start a timed run of 7 weapons and also launch a single opposing
                 // arrow straight away.
-                StartCoroutine(Sequence_1Half(7, 0.4f));
+                StartCoroutine(TimedWeapons(7, 0.4f));
                 BunchOfWeapons(0, 1);
                 break;
             case 8:
@@ -201,7 +201,7 @@ public class GameController : MonoBehaviour {
 
                 break;
             case 10:
-                StartCoroutine(Sequence_1Half(4, 0.3f));
+                StartCoroutine(TimedWeapons(4, 0.3f));
                 BunchOfWeapons(1, 1);
                 break;
             case 11:
@@ -289,7 +289,7 @@ public class GameController : MonoBehaviour {
             case State.PLAY:
                 // The interstitial is requested here so one is loaded before the next pause or
                 // game over tries to show it.
-                getInterstial();
+                getInterstitial();
                 UIManager.instance.GameWonActive(false);
                 UIManager.instance.setActiveFinalScoreScreen(false);
                 UIManager.instance.MenuActive(false);
@@ -321,7 +321,7 @@ public class GameController : MonoBehaviour {
                 if (PlayerPrefs.GetString(ConstDATA.isAddRemoved) != "yes") {
                     Debug.Log("Show Ads");
                     ShowFullScreenAdd();
-                    getInterstial();
+                    getInterstitial();
                 }
                 break;
             case State.SETTINGS:
@@ -362,7 +362,7 @@ public class GameController : MonoBehaviour {
                 if (PlayerPrefs.GetString(ConstDATA.isAddRemoved) != "yes") {
                     Debug.Log("Show Ads");
                     ShowFullScreenAdd();
-                    getInterstial();
+                    getInterstitial();
                 }
                 break;
             case State.RESUME:
@@ -383,7 +383,7 @@ public class GameController : MonoBehaviour {
                 UIManager.instance.HealthActive(false);
                 UIManager.instance.SplashActive(true);
                 ChangeAppearance();
-                getInterstial();
+                getInterstitial();
                 AudioManager.instance.GameSound = AudioManager.Sound.Menu;
                 AudioManager.instance.PlaySound();
 
@@ -438,7 +438,7 @@ public class GameController : MonoBehaviour {
         } else if (GameState == State.TIPS) {
             // The tip texture is loaded by number, so a Tip image must exist under Resources for
             // each value tipsCount reaches, 1 to 3.
-            backObj.renderer.material.mainTexture = Resources.Load("Images/Backgrounds/Tips/Tip" + tipsCount) as Texture2D; ;
+            backObj.renderer.material.mainTexture = Resources.Load("Images/Backgrounds/Tips/Tip" + tipsCount) as Texture2D;
         } else if (GameState == State.GAMEWON) {
             backObj.renderer.material.mainTexture = Resources.Load("Images/Backgrounds/Ravan_death") as Texture2D;
         } else if (GameState == State.NEWGAME) {
@@ -511,9 +511,9 @@ public class GameController : MonoBehaviour {
     /// The name is matched exactly. Both the prefab name and the "(Clone)" name of an instantiated
     /// copy are listed because either can arrive here.
     /// </summary>
-    public void CollisionEffect(Vector3 place, string whichWepaon) {
+    public void CollisionEffect(Vector3 place, string whichWeapon) {
 
-        switch (whichWepaon) {
+        switch (whichWeapon) {
             case "RavanArrow_1":
             case "RavanArrow_1(Clone)":
                 // After one of these arrow effects has spawned, no other arrow effect spawns until
@@ -533,8 +533,8 @@ public class GameController : MonoBehaviour {
                 }
                 break;
             case "Splitting":
-                GameObject splitterPool = ObjectPool.instance.GetObjectForType("Splitter_seq", false);
-                splitterPool.transform.position = place;
+                GameObject splitterEffect = ObjectPool.instance.GetObjectForType("Splitter_seq", false);
+                splitterEffect.transform.position = place;
                 break;
             case "special":
 
@@ -682,61 +682,59 @@ public class GameController : MonoBehaviour {
     /// </summary>
     void Weapons(int firePos) {
         if (GameState == State.PLAY && !isThisFinish && !UIManager.instance.isNewLevel) {
-            GameObject weaponPool = null;
-            int typeOfWeapon = 0;
-            WeaponControl weaponController = new WeaponControl();
-            typeOfWeapon = weaponController.getTypeOfWeapon(UIManager.instance._gameLevel);
+            GameObject weapon = null;
+            int typeOfWeapon = new WeaponControl().getTypeOfWeapon(UIManager.instance._gameLevel);
             // getTypeOfWeapon has to return a value from 1 to 10. Any other value leaves
-            // weaponPool null when its position is set below.
+            // weapon null when its position is set below.
             switch (typeOfWeapon) {
                 case 1:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow1, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow1, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 2:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow2, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow2, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 3:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow3, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow3, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 4:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
                     // Splitting weapons always come from the middle point 5, whatever point was
                     // requested.
                     firePos = 5;
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 5:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow4, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow4, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 6:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.chakraWeapon, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.chakraWeapon, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 7:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow5, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow5, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 8:
                     // The snake is the only type that does not get triggerOnce set here.
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.snakeWeapon, false);
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.snakeWeapon, false);
                     break;
                 case 9:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.chakraWeapon, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.chakraWeapon, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 10:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow1, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow1, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
             }
-            weaponPool.transform.position = testPositionObj[firePos].transform.position;
-            if (weaponPool.GetComponent<MoveObject>()) {
+            weapon.transform.position = testPositionObj[firePos].transform.position;
+            if (weapon.GetComponent<MoveObject>()) {
                 // The speed comes from the level tier. For example, level 7 gives tier 4.
-                weaponPool.GetComponent<MoveObject>().ramSpeed = speed.getWeaponSpeed(getWeaponSpeedLevel(UIManager.instance._gameLevel));
+                weapon.GetComponent<MoveObject>().ramSpeed = speed.getWeaponSpeed(getWeaponSpeedLevel(UIManager.instance._gameLevel));
             }
         } else if(GameState==State.PLAY && !isThisFinish && UIManager.instance.isNewLevel) {
             IntroductoryWeapon();
@@ -748,47 +746,47 @@ public class GameController : MonoBehaviour {
     /// and normal waves resume then. At level 10 or higher it ends immediately.
     /// </summary>
     void IntroductoryWeapon() {
-        GameObject weaponPool = null;
+        GameObject weapon = null;
         if(!isIntroductoryUse && UIManager.instance._gameLevel < 10) { 
             switch (UIManager.instance._gameLevel) {
                 case 1:
-                weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow1, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow1, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 2:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow2, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow2, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 3:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow3, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow3, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 4:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 5:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow4, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow4, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 6:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.chakraWeapon, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.chakraWeapon, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 7:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow5, false);
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.RavanArrow5, false);
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 8:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.snakeWeapon, false);
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.snakeWeapon, false);
                     break;
                 case 9:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.organicWeapon, false);
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.organicWeapon, false);
                     break;
             }
-            weaponPool.transform.position = testPositionObj[5].transform.position;
-            if (weaponPool.GetComponent<MoveObject>()) {
-                weaponPool.GetComponent<MoveObject>().ramSpeed = 15f;
+            weapon.transform.position = testPositionObj[5].transform.position;
+            if (weapon.GetComponent<MoveObject>()) {
+                weapon.GetComponent<MoveObject>().ramSpeed = 15f;
             }
             Invoke("IntroDuctoryModeOver", 2f);
             isIntroductoryUse = true;
@@ -817,34 +815,34 @@ public class GameController : MonoBehaviour {
     /// <summary>
     /// Fires a player-side weapon from opposing point firePos. Type 1 gets faster with each level;
     /// at level 4 its speed is 19. Types 2 to 4 have a fixed speed of 10. Any other astra value
-    /// leaves weaponPool null.
+    /// leaves weapon null.
     /// </summary>
     public void OppWeapons(int firePos, int astra) {
         if (GameState == State.PLAY && !isThisFinish && !UIManager.instance.isNewLevel) {
-            GameObject weaponPool = null;
+            GameObject weapon = null;
             switch (astra) {
                 case 1:
-                    weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.ramArrow, false);
-                    weaponPool.GetComponent<MoveObject>().speed = 15 + UIManager.instance._gameLevel;
-                    weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+                    weapon = ObjectPool.instance.GetObjectForType(ConstDATA.ramArrow, false);
+                    weapon.GetComponent<MoveObject>().speed = 15 + UIManager.instance._gameLevel;
+                    weapon.GetComponent<MoveObject>().triggerOnce = true;
                     break;
                 case 2:
-                    weaponPool = ObjectPool.instance.GetObjectForType("RamAstra_1", false);
-                    weaponPool.GetComponent<MoveObject>().speed = 10f;
+                    weapon = ObjectPool.instance.GetObjectForType("RamAstra_1", false);
+                    weapon.GetComponent<MoveObject>().speed = 10f;
                     break;
                 case 3:
-                    weaponPool = ObjectPool.instance.GetObjectForType("RamAstra_2", false);
-                    weaponPool.GetComponent<MoveObject>().speed = 10f;
+                    weapon = ObjectPool.instance.GetObjectForType("RamAstra_2", false);
+                    weapon.GetComponent<MoveObject>().speed = 10f;
                     break;
                 case 4:
-                    weaponPool = ObjectPool.instance.GetObjectForType("RamAstra_3", false);
-                    weaponPool.GetComponent<MoveObject>().speed = 10f;
+                    weapon = ObjectPool.instance.GetObjectForType("RamAstra_3", false);
+                    weapon.GetComponent<MoveObject>().speed = 10f;
                     break;
             }
-            weaponPool.transform.position = testOppPositionObj[firePos].transform.position;
+            weapon.transform.position = testOppPositionObj[firePos].transform.position;
             // This negates the z scale of the object as it comes from the pool, so it mirrors the
             // weapon to face the other way.
-            weaponPool.transform.localScale = new Vector3(weaponPool.transform.localScale.x, weaponPool.transform.localScale.y, -weaponPool.transform.localScale.z);
+            weapon.transform.localScale = new Vector3(weapon.transform.localScale.x, weapon.transform.localScale.y, -weapon.transform.localScale.z);
         }
     }
     #region
@@ -909,22 +907,22 @@ public class GameController : MonoBehaviour {
         rotation = 160;
 
         for (int i = 0; i < count; i++) {
-            GameObject weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
-            weaponPool.tag = "splitbomb";
-            weaponPool.transform.position = testPositionObj[i].transform.position;
-            weaponPool.transform.rotation = Quaternion.Euler(0, -rotation, 0);
-            weaponPool.GetComponent<MoveObject>().ramSpeed = 30;
-            weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+            GameObject weapon = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
+            weapon.tag = "splitbomb";
+            weapon.transform.position = testPositionObj[i].transform.position;
+            weapon.transform.rotation = Quaternion.Euler(0, -rotation, 0);
+            weapon.GetComponent<MoveObject>().ramSpeed = 30;
+            weapon.GetComponent<MoveObject>().triggerOnce = true;
             rotation = rotation + 4;
         }
     }
 
     public void TimesSplitterWeapons() {
         if (GameState == State.PLAY) {
-            GameObject weaponPool = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
-            weaponPool.transform.position = testPositionObj[5].transform.position;
-            weaponPool.GetComponent<MoveObject>().ramSpeed = 10;
-            weaponPool.GetComponent<MoveObject>().triggerOnce = true;
+            GameObject weapon = ObjectPool.instance.GetObjectForType(ConstDATA.splittingWeapon, false);
+            weapon.transform.position = testPositionObj[5].transform.position;
+            weapon.GetComponent<MoveObject>().ramSpeed = 10;
+            weapon.GetComponent<MoveObject>().triggerOnce = true;
         }
     }
 
@@ -940,7 +938,7 @@ public class GameController : MonoBehaviour {
     /// Fires the weapons one at a time, waitSeconds apart, from random points 0 to 11. weaponSpeed
     /// starts at 10 plus the level and goes up by 1 after each weapon.
     /// </summary>
-    IEnumerator Sequence_1Half(int numberOfWeapons, float waitSeconds) {
+    IEnumerator TimedWeapons(int numberOfWeapons, float waitSeconds) {
         weaponSpeed = 10 + UIManager.instance._gameLevel;
         for (int i = 0; i < numberOfWeapons; i++) {
             Weapons(Random.Range(0, 12));
