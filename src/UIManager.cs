@@ -94,7 +94,7 @@ public class UIManager : MonoBehaviour {
     State ExpandState;
     public LockState currLockState;
 
-	GameObject tranformObj;
+	GameObject comboTransformObj;
 	public GameObject tempRavanHUDObj;
 	public GameObject tempRamHUD;
 	public GameObject refObjTop;
@@ -138,7 +138,7 @@ public class UIManager : MonoBehaviour {
     public UISprite leaderBackground;
 
 
-    float tempRotation = 0f;
+    float ramHealthRotation = 0f;
     public GameObject gamewonObject;
     public GameObject creditsObject;
     public GameObject storyBack;
@@ -183,7 +183,7 @@ public class UIManager : MonoBehaviour {
 		UIEventListener.Get(play_btn.gameObject).onClick = OnPlayButtonClick;
 		UIEventListener.Get(ingame_pausebtn.gameObject).onClick = OnInGamePause;		
 		UIEventListener.Get(Ingame_playbtn.gameObject).onClick = OnInGamePlay;		
-		UIEventListener.Get(stats_btn.gameObject).onClick = onExtrasClick;
+		UIEventListener.Get(stats_btn.gameObject).onClick = OnStatsClick;
 		UIEventListener.Get(Stats_Ok_Button.gameObject).onClick = OnStatsOkClick;
 
 		UIEventListener.Get(settings_btn.gameObject).onClick = OnSettingsClick;
@@ -204,8 +204,8 @@ public class UIManager : MonoBehaviour {
 		UIEventListener.Get(credits.gameObject).onClick = OnCreditsClick;
 		UIEventListener.Get(skipButton.gameObject).onClick =OnSkipButtonClick;
 		UIEventListener.Get(creditsBackButton.gameObject).onClick =OnCreditsbackClick;
-		UIEventListener.Get(achievment.gameObject).onClick = OnAchievmentClick;
-		UIEventListener.Get(leaderboard.gameObject).onClick = OnLeadreboardClick;
+		UIEventListener.Get(achievment.gameObject).onClick = OnAchievementClick;
+		UIEventListener.Get(leaderboard.gameObject).onClick = OnLeaderboardClick;
 		UIEventListener.Get(backButtonTutorial.gameObject).onClick =OnCreditsbackClick;
 		UIEventListener.Get(tutorialButton.gameObject).onClick =OnTutorialButtonClick;
 		UIEventListener.Get(nextButton.gameObject).onClick =OnNextButtonClick;
@@ -258,9 +258,9 @@ public class UIManager : MonoBehaviour {
 		}
 		if( purchases != null )
 		{
-			foreach(GooglePurchase googlePurchases in purchases )
+			foreach(GooglePurchase purchase in purchases )
 			{
-				if(googlePurchases.productId=="as_remove_ads")
+				if(purchase.productId=="as_remove_ads")
 				{
 					Debug.Log("restore Sucessful");
 					PlayerPrefs.SetString(ConstDATA.isFullVersionVar,"yes");
@@ -314,7 +314,7 @@ public class UIManager : MonoBehaviour {
         }
 
 		if (isScoreAddup) {
-            tranformObj.transform.position=Vector3.Lerp(tranformObj.transform.position, _score.gameObject.transform.position, Time.deltaTime * 5f);			
+            comboTransformObj.transform.position=Vector3.Lerp(comboTransformObj.transform.position, _score.gameObject.transform.position, Time.deltaTime * 5f);			
 		}
 
 		if (GameController.instance.GameState == GameController.State.NEWGAME && !GameController.instance.storyObject.GetComponent<TypewriterEffect>()) {
@@ -464,7 +464,7 @@ public class UIManager : MonoBehaviour {
         isTutorial = true;
     }
 
-    private void OnAchievmentClick(GameObject obj)
+    private void OnAchievementClick(GameObject obj)
     {
 		if (Social.localUser.authenticated && isConnected()) {
 			Social.ShowAchievementsUI ();
@@ -473,7 +473,7 @@ public class UIManager : MonoBehaviour {
 		}
     }
 
-    private void OnLeadreboardClick(GameObject obj)
+    private void OnLeaderboardClick(GameObject obj)
     {
 		if (Social.localUser.authenticated  && isConnected()) {
 			Social.ShowLeaderboardUI ();
@@ -670,7 +670,7 @@ public class UIManager : MonoBehaviour {
         {
             _score.text = PlayerPrefs.GetInt(ConstDATA.checkPointTwoScore).ToString();
         }
-        UpdateMuiltiplier();
+        UpdateMultiplier();
         CheckRavanDestroyedHead(gamelevel);
        
     }
@@ -701,7 +701,7 @@ public class UIManager : MonoBehaviour {
         AudioManager.instance.setGUIState();
     }
 
-    void onExtrasClick(GameObject obj)
+    void OnStatsClick(GameObject obj)
     {
         GameController.instance.GameState = GameController.State.STATS;
         GameController.instance.UIHandler();
@@ -788,7 +788,7 @@ public class UIManager : MonoBehaviour {
 		_gameLevel++;
         _multiplier++;
 		UpdateAchievement (_gameLevel);
-		UpdateMuiltiplier ();
+		UpdateMultiplier ();
 		Invoke ("StopRavanHeadEffect", 0.8f);
     }
 
@@ -862,9 +862,9 @@ public class UIManager : MonoBehaviour {
 	public void DamangeRamHealth(float percent)
     {
 		if (!testMode) {
-						tempRotation += percent;
+						ramHealthRotation += percent;
 			
-						TweenRotation.Begin (ramHealthProgressBar, 0.5f, Quaternion.Euler (0f, 0f, -tempRotation));
+						TweenRotation.Begin (ramHealthProgressBar, 0.5f, Quaternion.Euler (0f, 0f, -ramHealthRotation));
 						newDamagePlane.SetActive (true);
 						Invoke ("CheckForHealthRemaining", 0.6f);
 				}
@@ -905,15 +905,15 @@ public class UIManager : MonoBehaviour {
         _gameLevel = 1;
         OnLevelChange(_gameLevel);
         RavanHeadBoost();
-        tempRotation = 0;        
-		TweenRotation.Begin (ramHealthProgressBar, 0.5f, Quaternion.Euler (0f, 0f, tempRotation));
+        ramHealthRotation = 0;        
+		TweenRotation.Begin (ramHealthProgressBar, 0.5f, Quaternion.Euler (0f, 0f, ramHealthRotation));
 		TweenRotation.Begin (ravanHeadProgressBar, 0.5f, Quaternion.Euler (0f, 0f, 180f));
     }
 
-    public void setActiveFinalScoreScreen(bool say)
+    public void setActiveFinalScoreScreen(bool show)
     {
-        GameOverScreen.SetActive(say);
-        if (GameController.instance.GameState!=GameController.State.STATS && say)
+        GameOverScreen.SetActive(show);
+        if (GameController.instance.GameState!=GameController.State.STATS && show)
         {
 			GameOverStats();
 			long comboMoves;
@@ -968,32 +968,32 @@ public class UIManager : MonoBehaviour {
         raavanHealth.transform.position = referenceObj[0].transform.position;
     }
 
-    public void MenuActive(bool say)
+    public void MenuActive(bool show)
     {
-        play_btn.gameObject.SetActive(say);
-        settings_btn.gameObject.SetActive(say);
-        stats_btn.gameObject.SetActive(say);
-		menu_btnaround_texture.SetActive (say);
-		achievment.gameObject.SetActive(say);
-		leaderboard.gameObject.SetActive(say);
+        play_btn.gameObject.SetActive(show);
+        settings_btn.gameObject.SetActive(show);
+        stats_btn.gameObject.SetActive(show);
+		menu_btnaround_texture.SetActive (show);
+		achievment.gameObject.SetActive(show);
+		leaderboard.gameObject.SetActive(show);
 		if(PlayerPrefs.GetString(ConstDATA.isAddRemoved)=="yes")
 		{
 			removeAdd.gameObject.SetActive(false);
 		}
 		else
-		{removeAdd.gameObject.SetActive(say);}
-		menuActiveEffects.SetActive (say);
+		{removeAdd.gameObject.SetActive(show);}
+		menuActiveEffects.SetActive (show);
     }
 
-	private void PurchaseMenuActive(bool say)
+	private void PurchaseMenuActive(bool show)
 	{
-		removeAdsObject.SetActive(say);
+		removeAdsObject.SetActive(show);
 		MenuActive(false);
 	}
 
-	private void NoInternetActive(bool say)
+	private void NoInternetActive(bool show)
 	{
-		noInternet.SetActive (say);
+		noInternet.SetActive (show);
 	}
 
 	void UpdatePriceList(){
@@ -1001,71 +1001,71 @@ public class UIManager : MonoBehaviour {
 		GoogleIAB.queryInventory (skus);
 	}
 
-    public void HealthActive(bool say)
+    public void HealthActive(bool show)
     {
-        health.SetActive(say);
-        raavanHealth.SetActive(say);
-        ramHealthBack.SetActive(say);
-        ramHealthProgressBar.SetActive(say);
-        _score.gameObject.SetActive(say);
-        multiplier.gameObject.SetActive(say);
-        scoreLogo.SetActive(say);
-        scoreBase.SetActive (say);
-		ramEffect.SetActive (say);
-		ravanEffect.SetActive (say);
-		if(say==true)
+        health.SetActive(show);
+        raavanHealth.SetActive(show);
+        ramHealthBack.SetActive(show);
+        ramHealthProgressBar.SetActive(show);
+        _score.gameObject.SetActive(show);
+        multiplier.gameObject.SetActive(show);
+        scoreLogo.SetActive(show);
+        scoreBase.SetActive (show);
+		ramEffect.SetActive (show);
+		ravanEffect.SetActive (show);
+		if(show)
 			_score.text=ConstDATA.defaultScore;
 
     }
 
-    public void SplashActive(bool say)
+    public void SplashActive(bool show)
     {
-        splashLogo.SetActive(say);
-        tapToContinue.SetActive(say);
+        splashLogo.SetActive(show);
+        tapToContinue.SetActive(show);
 
-		menuActiveEffects.SetActive (say);
+		menuActiveEffects.SetActive (show);
     }
 
-    public void InGamePauseButtonActive(bool say)
+    public void InGamePauseButtonActive(bool show)
     {
-        ingame_pausebtn.gameObject.SetActive(say);
+        ingame_pausebtn.gameObject.SetActive(show);
     }
 
-    public void InGamePlayButtonActive(bool say)
+    public void InGamePlayButtonActive(bool show)
     {
-        pause_menu.SetActive(say);
+        pause_menu.SetActive(show);
     }
 
     public void setScore()
     {
         _scoreCalculate = int.Parse(_score.text); 
-        _score.text = ((_scoreCalculate + (1 * _multiplier))).ToString();
-        UpdateMuiltiplier();
+        _score.text = (_scoreCalculate + _multiplier).ToString();
+        UpdateMultiplier();
     }
 
-    void UpdateMuiltiplier()
+    void UpdateMultiplier()
     {
         multiplier.text = "X " + _multiplier;
     }
     public IEnumerator AddBonusScore(int total)
     {
 		if (total > 3) {
-			InstantiateComboTranform(total.ToString());
+			InstantiateComboTransform(total.ToString());
 		}
 
        yield return new WaitForSeconds(1f);
 		if (total > 3) {
 			_scoreCalculate = int.Parse (_score.text);
-			_score.text = ((_scoreCalculate + total)).ToString ();
+			_score.text = (_scoreCalculate + total).ToString ();
 		}
     }
-	void InstantiateComboTranform(string tempscore)
+	void InstantiateComboTransform(string comboScore)
 	{
-		tranformObj = Instantiate (comboTransform) as GameObject;
-		tranformObj.transform.parent = ComboHold.transform;
-		tranformObj.GetComponent<ComboDisplay> ().PlayAnimation ();		
-		tranformObj.GetComponent<UILabel>().text = tempscore;
-		setComboMoves (tempscore);
+		comboTransformObj = Instantiate (comboTransform) as GameObject;
+		comboTransformObj.transform.parent = ComboHold.transform;
+		comboTransformObj.GetComponent<ComboDisplay> ().PlayAnimation ();		
+		comboTransformObj.GetComponent<UILabel>().text = comboScore;
+		setComboMoves (comboScore);
 	}
 
 	void setComboMoves(string bestMove)
@@ -1104,26 +1104,26 @@ public class UIManager : MonoBehaviour {
         TweenRotation.Begin (ravanHeadProgressBar, 0.5f, Quaternion.Euler (0f, 0f, 180f));
     }
 
-    public void SettingsActive(bool say)
+    public void SettingsActive(bool show)
     {
-        settingsScreenContents.SetActive(say);
+        settingsScreenContents.SetActive(show);
     }
 
-    public void StatsScreenActive(bool say)
+    public void StatsScreenActive(bool show)
     {
-        statsScreen.SetActive(say);
+        statsScreen.SetActive(show);
         setStatsData();
     }
 	public void setFeedbackMessage(){
 				//Feedback Message & Calculation
-				int tempNum = GameController.instance.getCounter ();
+				int slashes = GameController.instance.getCounter ();
 				if (GameController.instance.getCounter () != 0) {
 						FlyText.instance.Play ();
 						feedbackMsg.text = "+" + GameController.instance.getCounter () + " " + ConstDATA.slashTextDisplay;
 						feedbackMsg.gameObject.transform.localPosition = new Vector3 (0f, 0f, 0f);
 				}
-				if (tempNum >= 10) {
-						tempNum = 0;
+				if (slashes >= 10) {
+						slashes = 0;
 						comboTimes++;
 						if(comboTimes==1){
 						ReportAchievement("CgkI5Nea9bINEAIQBg",100);
@@ -1151,8 +1151,8 @@ public class UIManager : MonoBehaviour {
 		
 	public void PlayerDamageTexture(Vector3 area)
 	{
-		GameObject burrnObj = Instantiate (boomTexture) as GameObject;
-		burrnObj.transform.position = area;
+		GameObject boomObj = Instantiate (boomTexture) as GameObject;
+		boomObj.transform.position = area;
 	}
 
 	void setStatsData()
@@ -1163,10 +1163,10 @@ public class UIManager : MonoBehaviour {
 		totalGamesPlayed.text = GameController.instance.getTimesGamePlayed().ToString();
 	}
 
-	public void GameWonActive(bool say)
+	public void GameWonActive(bool show)
 	{
-		gamewonObject.SetActive (say);
-		if (say) {
+		gamewonObject.SetActive (show);
+		if (show) {
 						StartCoroutine (activateFirework ());
 						Invoke ("GameWonOperation", 4f);
 				}
@@ -1193,17 +1193,17 @@ public class UIManager : MonoBehaviour {
 			firework [i].gameObject.SetActive (false);
 		}
 	}
-	public void CreditsActive(bool say)
+	public void CreditsActive(bool show)
 	{
-		creditsObject.SetActive (say);		
-				creditsBackButton.gameObject.SetActive (say);
+		creditsObject.SetActive (show);		
+				creditsBackButton.gameObject.SetActive (show);
 		  
 	}
 
-	public void SkipActive(bool say)
+	public void SkipActive(bool show)
     {
-        skipButton.gameObject.SetActive (say);
-        storyBack.SetActive (say);
+        skipButton.gameObject.SetActive (show);
+        storyBack.SetActive (show);
     }
 
     void ChangeBackgroundColor()
@@ -1211,8 +1211,8 @@ public class UIManager : MonoBehaviour {
         GameController.instance.ChangeColorLevel(1);
     }
 
-    public void LearningActive(bool say){
-        gameLearningObject.SetActive (say);
+    public void LearningActive(bool show){
+        gameLearningObject.SetActive (show);
     }
     #region Social Networking
    
