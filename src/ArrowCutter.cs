@@ -15,12 +15,12 @@ public class ArrowCutter : MonoBehaviour {
 	/// <summary>
 	/// Every object tagged "pointer" in the scene is destroyed, not only those in allObject.
 	/// </summary>
-	private void DistroySmallObject()
+	private void DestroySmallObject()
 	{
-		GameObject[] SmallObject = GameObject.FindGameObjectsWithTag("pointer");
-		foreach(GameObject Object in SmallObject)
+		GameObject[] markers = GameObject.FindGameObjectsWithTag("pointer");
+		foreach(GameObject marker in markers)
 		{
-			Destroy(Object);
+			Destroy(marker);
 		}
 	}
 	// Update is called once per frame
@@ -33,7 +33,7 @@ public class ArrowCutter : MonoBehaviour {
 				// 0.
 				foreach(Touch iTouch in Input.touches)
 				{
-					XY = new Vector2(iTouch.position.x,iTouch.position.y);
+					XY = iTouch.position;
 
 				}
 			}

@@ -11,7 +11,7 @@ public class Death : MonoBehaviour {
 	}
 	
 	void UpdateList(){
-		GameObject gameObj1 = GameObject.Find ("GameManager");
-			gameObj1.GetComponent<ArrowCutter>().allObject.Remove(gameObject);
+		GameObject gameManager = GameObject.Find ("GameManager");
+			gameManager.GetComponent<ArrowCutter>().allObject.Remove(gameObject);
 	}
 }

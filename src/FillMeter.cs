@@ -59,31 +59,26 @@ public class FillMeter : MonoBehaviour {
 	/// lightning at it, burn the object and add score. With no tagged objects nothing happens.
 	/// </summary>
 	public void UseAstraVajra(){
-		GameObject[] tempList = GameObject.FindGameObjectsWithTag("opp");
-		int tempListLength=tempList.Length;
-		int targetObjectIndex=0;
-		float tempFloat=0;
+		GameObject[] weapons = GameObject.FindGameObjectsWithTag("opp");
 		
 		GameObject referenceGameObject = GameObject.Find("ReferenceGameObject");
 		
 		
 		// Replaces the previous call's array of markers.
-		targetObject = new GameObject[tempListLength];
+		targetObject = new GameObject[weapons.Length];
 		
-		for(int i=0; i<tempListLength; i++){
-			GameObject target1 = GameObject.Instantiate(targetGameObject) as GameObject;
-			target1.AddComponent<LightingDestroy>();
-			targetObject[i] = target1;
-			target1.transform.parent = referenceGameObject.transform;
+		for(int i=0; i<weapons.Length; i++){
+			GameObject target = GameObject.Instantiate(targetGameObject) as GameObject;
+			target.AddComponent<LightingDestroy>();
+			targetObject[i] = target;
+			target.transform.parent = referenceGameObject.transform;
 		}
 		
-		for(int i=0; i<tempListLength; i++){
-			 tempFloat = tempList[i].transform.position.x;
-			 targetObject[targetObjectIndex].transform.position = new Vector3(tempFloat,tempList[i].transform.position.y, tempList[i].transform.position.z);
+		for(int i=0; i<weapons.Length; i++){
+			targetObject[i].transform.position = weapons[i].transform.position;
 			GameObject light = ObjectPool.instance.GetObjectForType("Lightning Emitter",false);
-			light.GetComponent<LightningBolt>().target = targetObject[targetObjectIndex].transform;
-			targetObjectIndex++;
-			BurnWeapon(tempList[i]);
+			light.GetComponent<LightningBolt>().target = targetObject[i].transform;
+			BurnWeapon(weapons[i]);
 			UIManager.instance.setScore();
 		}
 		
@@ -97,6 +92,6 @@ public class FillMeter : MonoBehaviour {
 			
 	}
 	void UseAstraMaheshwar(){
-		GameObject fireBall = ObjectPool.instance.GetObjectForType("BalFire",true);
+		ObjectPool.instance.GetObjectForType("BalFire",true);
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FlyText : MonoBehaviour {
 	public static FlyText instance;
-	private UILabel lable;
+	private UILabel label;
 	public float speed=1;
 	private float alpha = 1.0f;
 	
@@ -10,7 +10,7 @@ public class FlyText : MonoBehaviour {
 	void Start () {
 		// instance stays null until this object has first been active.
 		instance = this;
-		lable = gameObject.GetComponent<UILabel>();
+		label = gameObject.GetComponent<UILabel>();
 	}
 	
 	// Update is called once per frame
