@@ -1044,7 +1044,7 @@ public class GameController : MonoBehaviour {
 
     #region Background Scale
 
-    void BackgroundScalChange() {
+    void BackgroundScaleChange() {
 
         // orthographicSize is half the view height, so y is the full height and x is the width at
         // the screen's aspect ratio.
